@@ -23,9 +23,10 @@ public class Menu : MonoBehaviour
  public static bool isPaused;
  private void Start() 
  {
- // Resets the clock because PauseOn sets timeScale to 0 and a scene loaded from pause would
- // otherwise start frozen.
+ // Resets the clock and the pause flag because PauseOn sets them and a scene loaded from pause
+ // would otherwise start frozen and count as paused.
  Time.timeScale=1; 
+ isPaused=false;
  if (Application.loadedLevelName=="Menu")
  {
  // A missing "Sound" key counts as on, so a first run starts with sound enabled.

@@ -614,9 +614,9 @@ public class Rotate : MonoBehaviour {
 		}
 		if (PlayerPrefs.HasKey("starLevel"+level)) {
 			// Saved rating codes: 1 finished only, 2 all stars, 3 within time, 4 both. A stored 1
-			// is always replaced, and a stored 2 plus a new 3 (or 3 plus 2) merges to 4, so the
-			// best of separate runs adds up.
-			if (PlayerPrefs.GetInt("starLevel"+level)==star ||PlayerPrefs.GetInt("starLevel"+level)==1) {
+			// is always replaced, a new 4 always replaces, and a stored 2 plus a new 3 (or 3 plus
+			// 2) merges to 4, so the best of separate runs adds up.
+			if (PlayerPrefs.GetInt("starLevel"+level)==star ||PlayerPrefs.GetInt("starLevel"+level)==1 || star==4) {
 				PlayerPrefs.SetInt("starLevel"+level, star);	
 			}
 			if (PlayerPrefs.GetInt("starLevel"+level)==2 && star==3) {
