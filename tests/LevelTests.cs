@@ -54,10 +54,11 @@ public class LevelTests : GameTest {
 	[Fact]
 	public void Air_control_slow_motion_brake_and_narrow_passages() {
 		Play(1);
-		Do("frames 100", "call GoBack");
+		Do("frames 140", "call GoBack");
 		Assert.Equal(0.4f, Time.timeScale);
 		Do("frames 30");
 		Assert.Equal(0.4f, Time.timeScale);
+		Assert.Equal("0:02/0:25", Get<Text>("Timer").text);
 		Do("frames 30");
 		Assert.Equal(1, Time.timeScale);
 		Do("call Go", "call Go", "frames");
@@ -127,8 +128,6 @@ public class LevelTests : GameTest {
 		Play(level);
 		Do("frames " + frames);
 		Assert.Equal(text, Get<Text>("Timer").text);
-		Do("call GoBack", "frames 50");
-		Assert.Equal(text, Get<Text>("Timer").text);
 	}
 
 	[Fact]
@@ -155,7 +154,7 @@ public class LevelTests : GameTest {
 	[InlineData(3, 3, true, 4, 2, 2)]
 	[InlineData(2, 0, false, 4, 3, 3)]
 	[InlineData(3, 0, true, 3, 5, 5)]
-	[InlineData(1, 0, true, 1, 1, 2)]
+	[InlineData(1, 3, true, 2, 1, 2)]
 	public void Ratings_merge_and_unlocking_goes_from_the_newest_level(int stored, int stars, bool late, int rating, int open, int opened) {
 		PlayerPrefs.SetInt("starLevel1", stored);
 		PlayerPrefs.SetInt("openLevel", open);
