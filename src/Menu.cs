@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Drives the menu, level select and pause screens; static level, isSound and isPaused outlive
-/// scene loads, so other scenes read them.
+/// Drives the menu, level select and pause screens; static level and isSound outlive scene loads,
+/// so other scenes read them; static isPaused is read by Rotate and cleared when a scene starts.
 /// </summary>
 public class Menu : MonoBehaviour 
 {
