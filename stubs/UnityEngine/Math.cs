@@ -62,7 +62,7 @@ namespace UnityEngine {
 		// Lands exactly on the target once the step covers the gap.
 		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta) {
 			float gap = Distance(current, target);
-			if (gap <= maxDistanceDelta || gap == 0)
+			if (gap <= maxDistanceDelta)
 				return target;
 			return current + (target - current) / gap * maxDistanceDelta;
 		}

@@ -63,8 +63,10 @@ namespace UnityEngine {
 		public static void Load() {
 			keys.Clear();
 			if (File.Exists(file))
-				foreach (string line in File.ReadAllLines(file))
-					keys[line.Split('=')[0]] = int.Parse(line.Split('=')[1]);
+				foreach (string line in File.ReadAllLines(file)) {
+					string[] pair = line.Split('=');
+					keys[pair[0]] = int.Parse(pair[1]);
+				}
 		}
 
 		public static bool HasKey(string key) {
