@@ -155,10 +155,10 @@ public class Rotate : MonoBehaviour {
 
 		if (changedTime) {
 			// While slow motion is on, timeScaled drains 7 times faster than it refills below, and
-			// the button's alpha is timeScaled*24, so the cast stays inside a byte up to about
-			// 10.6.
+			// the button's alpha is timeScaled*24, held at 255 because star pick-ups can lift
+			// timeScaled past 10.6.
 			timeScaled-=7*Time.deltaTime;
-			GoBackBFon.image.color=new Color32 (0, 255, 0,(byte)(timeScaled*24));
+			GoBackBFon.image.color=new Color32 (0, 255, 0,(byte)Mathf.Min(timeScaled*24,255));
 			GoBackB.image.color=GoBackBFon.image.color;
 			if (timeScaled<= 0) {
 				Time.timeScale = 1;
@@ -500,7 +500,7 @@ public class Rotate : MonoBehaviour {
 		if ((!stay&& !dist2) || (jump && rb.velocity.z>2)){
 			changedTime = true;
 			Time.timeScale=0.4f;
-			GoBackB.image.color=new Color32 (0, 255, 0,(byte)(timeScaled*24));
+			GoBackB.image.color=new Color32 (0, 255, 0,(byte)Mathf.Min(timeScaled*24,255));
 		} else {
 			back=true;
 			GoBackB.image.color=new Color32 (255, 0, 0,255);
@@ -523,16 +523,17 @@ public class Rotate : MonoBehaviour {
 	/// none qualifies, nothing changes.
 	/// </summary>
 	public void MoveTo(){
-		iMove = 0;
-		while (iMove < check.Length) {
-			if (Vector3.Distance (transform.position, check [iMove].transform.position) < 2f && !isCheck [iMove]) {
-				if (rb.position.z < check [iMove].transform.position.z) {
+		int j = 0;
+		while (j < check.Length) {
+			if (Vector3.Distance (transform.position, check [j].transform.position) < 2f && !isCheck [j]) {
+				if (rb.position.z < check [j].transform.position.z) {
+					iMove = j;
 					isMove = true;
 					Time.timeScale = 0.7f;
 					break;
 				}
 			}
-			iMove++;
+			j++;
 		}
 	}
 	public void MoveTo2(){
