@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The jobs run through the player's scenes and typed commands, each test from empty saved settings.
+// Each test starts the player from empty saved settings and drives its scenes with typed commands.
 public class GameTest {
 	protected StringWriter output = new StringWriter();
 
