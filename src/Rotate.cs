@@ -20,7 +20,7 @@ public class Rotate : MonoBehaviour {
 	public float koef;
 
 	private bool stay;
-	private bool cl;
+	private bool launched;
 	private bool clicked, back, jump;
 	public AudioClip audio;
 	public Text text1;
@@ -284,11 +284,11 @@ public class Rotate : MonoBehaviour {
 		
 		// Until the first press after the level is shown, the ball is kept asleep so it waits at
 		// the start.
-		if (!cl) {
+		if (!launched) {
 			rb.Sleep ();
 			if (clicked && isShowed) {
 				rb.WakeUp ();
-				cl = true;
+				launched = true;
 			}
 		} else {
 			if (clicked) {
